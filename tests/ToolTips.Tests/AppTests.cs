@@ -47,7 +47,7 @@ namespace ToolTips.Tests
             try
             {
                 App app = new App();
-                Deployment.Current.Dispatcher.BeginInvoke(() => { throw new InvalidOperationException("bad \"value\"\r\nnext"); });
+                Deployment.Current.Dispatcher.BeginInvoke(() => { throw new InvalidOperationException("bad \"value\"\r\nnext\\path\nlast"); });
                 // Start ends with the exception when the application leaves it unhandled.
                 PluginHost.Start(app);
             }
@@ -57,8 +57,10 @@ namespace ToolTips.Tests
             }
 
             string script = error.ToString();
-            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application bad 'value'\\nnext", script);
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application bad 'value'\\nnext\\\\path\\nlast", script);
             Assert.EndsWith("\");" + Environment.NewLine, script);
+            // The stack trace's line breaks are escaped too, so the script is one line.
+            Assert.DoesNotContain("\n", script.Substring(0, script.Length - Environment.NewLine.Length));
             Assert.Single(Regex.Matches(script, "throw new Error").Cast<Match>());
         }
     }
