@@ -77,15 +77,13 @@ namespace Tooltips
             // same X range.
             for (int i = 0; i < 100; i++)
             {
-                int x = i;
-
                 // Next's upper bound is exclusive, so this yields whole numbers 100 to 2999; the
                 // next two give 2000 to 4999 and 4000 to 9999, keeping the three lines mostly
                 // stacked.
-                double num = rand.Next(100, 3000);
-                double num2 = rand.Next(2000, 5000);
-                double num3 = rand.Next(4000, 10000);
-                data.Add(new DataObject(x, num, num2, num3));
+                double yValue = rand.Next(100, 3000);
+                double yValue2 = rand.Next(2000, 5000);
+                double yValue3 = rand.Next(4000, 10000);
+                data.Add(new DataObject(i, yValue, yValue2, yValue3));
             }
 
             return data;
