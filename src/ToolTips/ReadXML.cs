@@ -23,7 +23,7 @@ namespace ToolTips
         {
             // BaseDirectory already ends with a separator, so the file name is appended directly;
             // SRC and Path always hold the same value.
-            Path = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "Config.xml";
+            Path = System.AppDomain.CurrentDomain.BaseDirectory + "Config.xml";
             SRC = Path;
         }
 
